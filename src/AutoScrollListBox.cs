@@ -38,23 +38,23 @@ namespace Galrovik.Lib.WpfControls
             {
                 // Items is the control's own ItemCollection, so the handler follows it whether
                 // items are added directly or through ItemsSource.
-                var newItems = owner.Items as INotifyCollectionChanged;
-                if (newItems == null)
+                var items = owner.Items as INotifyCollectionChanged;
+                if (items == null)
                 {
                     return;
                 }
-                newItems.CollectionChanged += new NotifyCollectionChangedEventHandler(owner.IcCollectionChanged);
+                items.CollectionChanged += new NotifyCollectionChangedEventHandler(owner.IcCollectionChanged);
             }
             if (!(bool)e.NewValue && (bool)e.OldValue)
             {
-                var oldItems = owner.Items as INotifyCollectionChanged;
-                if (oldItems == null)
+                var items = owner.Items as INotifyCollectionChanged;
+                if (items == null)
                 {
                     return;
                 }
                 // A new delegate instance still detaches the earlier one, because delegates
                 // compare equal by target and method.
-                oldItems.CollectionChanged -= new NotifyCollectionChangedEventHandler(owner.IcCollectionChanged);
+                items.CollectionChanged -= new NotifyCollectionChangedEventHandler(owner.IcCollectionChanged);
             }
         }
 
